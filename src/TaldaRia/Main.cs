@@ -452,8 +452,11 @@ namespace TaldaRia
       }
 
 
-      // Save the result
-      e.Result = true;
+      // Save the result, unless a failed packet has already set it to false
+      if (e.Result == null)
+      {
+        e.Result = true;
+      }
 
 
       // The flag is also set here, not only in RunWorkerCompleted. Dispose spins on the UI thread,
@@ -793,6 +796,8 @@ namespace TaldaRia
             this.menuStrip = new System.Windows.Forms.MenuStrip();
             this.plotToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.openFileToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.sensorCalibrationToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.updateFirmwareToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.helpToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.helpToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
             this.aboutStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -1148,7 +1153,9 @@ namespace TaldaRia
             // plotToolStripMenuItem
             // 
             this.plotToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.openFileToolStripMenuItem});
+            this.openFileToolStripMenuItem,
+            this.sensorCalibrationToolStripMenuItem,
+            this.updateFirmwareToolStripMenuItem});
             this.plotToolStripMenuItem.Name = "plotToolStripMenuItem";
             this.plotToolStripMenuItem.Size = new System.Drawing.Size(37, 20);
             this.plotToolStripMenuItem.Text = "File";
@@ -1159,6 +1166,20 @@ namespace TaldaRia
             this.openFileToolStripMenuItem.Size = new System.Drawing.Size(133, 22);
             this.openFileToolStripMenuItem.Text = "Open File...";
             this.openFileToolStripMenuItem.Click += new System.EventHandler(this.showPlotWindowStripMenuItem_Click);
+            // 
+            // sensorCalibrationToolStripMenuItem
+            // 
+            this.sensorCalibrationToolStripMenuItem.Name = "sensorCalibrationToolStripMenuItem";
+            this.sensorCalibrationToolStripMenuItem.Size = new System.Drawing.Size(171, 22);
+            this.sensorCalibrationToolStripMenuItem.Text = "Sensor Calibration...";
+            this.sensorCalibrationToolStripMenuItem.Click += new System.EventHandler(this.sensorCalibrationToolStripMenuItem_Click);
+            // 
+            // updateFirmwareToolStripMenuItem
+            // 
+            this.updateFirmwareToolStripMenuItem.Name = "updateFirmwareToolStripMenuItem";
+            this.updateFirmwareToolStripMenuItem.Size = new System.Drawing.Size(171, 22);
+            this.updateFirmwareToolStripMenuItem.Text = "Update Firmware...";
+            this.updateFirmwareToolStripMenuItem.Click += new System.EventHandler(this.updateFirmwareToolStripMenuItem_Click);
             // 
             // helpToolStripMenuItem
             // 
@@ -1289,6 +1310,8 @@ namespace TaldaRia
     private MenuStrip menuStrip;
     private ToolStripMenuItem plotToolStripMenuItem;
     private ToolStripMenuItem openFileToolStripMenuItem;
+    private ToolStripMenuItem sensorCalibrationToolStripMenuItem;
+    private ToolStripMenuItem updateFirmwareToolStripMenuItem;
     private OpenFileDialog openFileDialog;
     private ToolStripMenuItem helpToolStripMenuItem;
     private ToolStripMenuItem helpToolStripMenuItem1;

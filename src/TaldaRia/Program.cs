@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
 
-using TaldaRia.Forms;
-using TaldaRia.Tools;
 
 
 namespace TaldaRia

@@ -3,6 +3,14 @@ using System.Text;
 
 namespace TaldaRia
 {
+    /// <summary>
+    /// Kind of a raw sample: OverRange when an axis count sits at the 12-bit converter's limit.
+    /// </summary>
+    public enum DataType
+    {
+        Normal,
+        OverRange
+    }
     public class SensorInfo
     {
         public ushort memory_size;
