@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace LandeRen
@@ -15,8 +16,9 @@ namespace LandeRen
         public About()
         {
             InitializeComponent();
-            ProductLabel.Text = Application.ProductName;
-            VersionLabel.Text = "Version " + Application.ProductVersion;
+            Assembly program = typeof(About).Assembly;
+            ProductLabel.Text = program.GetCustomAttribute<AssemblyProductAttribute>().Product;
+            VersionLabel.Text = "Version " + program.GetName().Version;
         }
 
         private void OkButton_Click(object sender, EventArgs e)
