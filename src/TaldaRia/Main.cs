@@ -600,7 +600,7 @@ namespace TaldaRia
       }
       else
       {
-        messageTextBox.AppendText("Sensor name is too long. Maximum length is 20 letters.");
+        messageTextBox.AppendText("Sensor name is too long. Maximum length is 20 letters.\r\n");
       }
     }
 

@@ -57,6 +57,23 @@ namespace TaldaRia.Tests
         }
 
         [Fact]
+        public void StopDownloadingCancelsTheWorker()
+        {
+            File.AppendAllLines(SensorFile, Enumerable.Range(0, 100000).Select(tick => "sample=9 " + tick + " 2100 2048 2048"));
+            using (var main = new Main())
+            {
+                Answering(() =>
+                {
+                    Call(main, "Download_Click");
+                    Assert.Equal("Stop Downloading", Get<Button>(main, "Download").Text);
+                    Call(main, "Download_Click");
+                }, onWindow: dialog => ChooseFile(dialog, saved));
+                PumpUntil(() => Messages(main).Contains("Dowloading was stopped."));
+                Assert.Equal("Download Data", Get<Button>(main, "Download").Text);
+            }
+        }
+
+        [Fact]
         public void EraseEmptiesTheSensorSoTheNextDownloadHasNoData()
         {
             using (var main = new Main())

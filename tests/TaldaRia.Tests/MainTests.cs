@@ -84,7 +84,7 @@ namespace TaldaRia.Tests
         }
 
         [Fact]
-        public void StoredSettingsOutOfRangeFallBackToTheHighestFrequencyAndAPartOfMaxAcceleration()
+        public void NoStoredSettingFallsBackToTheHighestFrequencyAndAPartOfMaxAcceleration()
         {
             SensorHolds("threshold", "65535");
             using (var main = new Main())
