@@ -102,6 +102,13 @@ namespace TaldaRia.Tests
                 Assert.Equal(new[] { "Read calibration information successfully.", "Set calibration information successfully." }, texts);
             }
             Assert.Equal("2048 2050 2046 0.5 0.488 0.5", SensorValue(SensorFile, "calibration"));
+
+            Environment.SetEnvironmentVariable("IMPACT_SENSOR", null);
+            using (var main = new Main())
+            {
+                var texts = Answering(() => Call(main, "sensorCalibrationToolStripMenuItem_Click"), onWindow: window => Get<Button>(window, "ReadCalibration").PerformClick());
+                Assert.Equal(new[] { "Cannot read calibration information." }, texts);
+            }
         }
 
         [Fact]
