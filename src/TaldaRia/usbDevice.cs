@@ -39,11 +39,12 @@ namespace TaldaRia
     {
       byte[] report = new byte[65];
       byte[] reply = new byte[65];
-      answer = new BinaryReader(new MemoryStream(reply, 3, reply.Length - 3));
       report[1] = command;
       payload?.CopyTo(report, 2);
-      return isDeviceAttached && writeRawReportToDevice(report) && readSingleReportFromDevice(ref reply)
-        && reply[1] == command && reply[2] == 1;
+      bool answered = isDeviceAttached && writeRawReportToDevice(report) && readSingleReportFromDevice(ref reply);
+      // Made after the read, since the library may hand back another buffer through ref
+      answer = new BinaryReader(new MemoryStream(reply, 3, reply.Length - 3));
+      return answered && reply[1] == command && reply[2] == 1;
     }
 
     private bool request(byte command, params byte[] payload)
