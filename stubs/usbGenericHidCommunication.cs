@@ -73,6 +73,8 @@ namespace usbGenericHidCommunications
         /// <summary>Reads the sensor's answer to the last report; false when there is none.</summary>
         public bool readSingleReportFromDevice(ref byte[] inputReportBuffer)
         {
+            // A full-speed USB HID device moves at most one report a millisecond; answer at that pace.
+            System.Threading.Thread.Sleep(1);
             lock (busLock)
             {
                 if (!isDeviceAttached || pendingReply == null)
