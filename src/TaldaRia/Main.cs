@@ -278,19 +278,19 @@ namespace TaldaRia
     // Data downloading
     private void downloadWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
     {
-      // Runs on the UI thread and re-enables what Download_Click disabled. The Download button
-      // itself is never disabled.
-      EraseMemory.Enabled = true;
-      StartRecord.Enabled = true;
+      // Runs on the UI thread and re-enables what Download_Click disabled, unless the sensor was
+      // unplugged meanwhile. The Download button itself is never disabled.
+      EraseMemory.Enabled = theUsbDevice.isDeviceAttached;
+      StartRecord.Enabled = theUsbDevice.isDeviceAttached;
 
-      SensorSetting.Enabled = true;
-      SensorName.Enabled = true;
-      SensorNameChangeButton.Enabled = true;
+      SensorSetting.Enabled = theUsbDevice.isDeviceAttached;
+      SensorName.Enabled = theUsbDevice.isDeviceAttached;
+      SensorNameChangeButton.Enabled = theUsbDevice.isDeviceAttached;
 
       downloadStatusLabel.Visible = false;
       Download.Text = "Download Data";
 
-      batteryReadTimer.Enabled = true;
+      batteryReadTimer.Enabled = theUsbDevice.isDeviceAttached;
       toolTip.SetToolTip(Download, "Download data from the sensor");
       if (!downloadProgressBar.IsDisposed)
       {
@@ -386,83 +386,88 @@ namespace TaldaRia
     // Downloading background job
     private void downloadWorker_DoWork(object sender, DoWorkEventArgs e)
     {
-      // Runs on a thread-pool thread; progress reaches the controls through ReportProgress.
-      BackgroundWorker worker = sender as BackgroundWorker;
-
-      // Download data
-      UInt32 total_packets;
-      double sampling_interval;
-      UInt16 size_per_sample;
-
-      theUsbDevice.getDataHeader(out total_packets, out sampling_interval, out size_per_sample);
-      if (total_packets > 0)
+      // Runs on a thread-pool thread; progress reaches the controls through ReportProgress, and a
+      // message through BeginInvoke.
+      try
       {
-        // Starts at 1 so the loop is entered. The loop ends when a packet reports 0 valid samples,
-        // when count reaches total_packets, or on failure or cancel.
-        UInt16 valid_data_count = 1;
-        UInt32 count = 0;
+        BackgroundWorker worker = sender as BackgroundWorker;
 
+        // Download data
+        UInt32 total_packets;
+        double sampling_interval;
+        UInt16 size_per_sample;
 
-        while (valid_data_count > 0 && (count < total_packets))
+        theUsbDevice.getDataHeader(out total_packets, out sampling_interval, out size_per_sample);
+        if (total_packets > 0)
         {
+          // Starts at 1 so the loop is entered. The loop ends when a packet reports 0 valid samples,
+          // when count reaches total_packets, or on failure or cancel.
+          UInt16 valid_data_count = 1;
+          UInt32 count = 0;
 
-          // Check whether the background job is aborted or not
-          if (worker.CancellationPending == true)
+
+          while (valid_data_count > 0 && (count < total_packets))
           {
-            // Setting Cancel makes RunWorkerCompleted see Cancelled, and the Result set here is
-            // then not read.
-            e.Cancel = true;
-            e.Result = true;
 
-            break;
+            // Check whether the background job is aborted or not
+            if (worker.CancellationPending == true)
+            {
+              // Setting Cancel makes RunWorkerCompleted see Cancelled, and the Result set here is
+              // then not read.
+              e.Cancel = true;
+              e.Result = true;
+
+              break;
+            }
+
+            // Read a data packet
+            bool is_success = theUsbDevice.downloadData(sampling_interval, size_per_sample, out valid_data_count);
+            // count sums samples reported per packet, not packet calls.
+            count = count + valid_data_count;
+
+            // Report progress
+            worker.ReportProgress((int)((double)count / total_packets * 1000.0));
+            // error
+            if (!is_success)
+            {
+              e.Result = false;
+              break;
+            }
+
+
+
           }
-
-          // Read a data packet
-          bool is_success = theUsbDevice.downloadData(sampling_interval, size_per_sample, out valid_data_count);
-          // count sums samples reported per packet, not packet calls.
-          count = count + valid_data_count;
-
-          // Report progress
-          worker.ReportProgress((int)((double)count / total_packets * 1000.0));
-          // error
-          if (!is_success)
-          {
-            e.Result = false;
-            break;
-          }
-
 
 
         }
 
+        // Calculate accel and velocity
+        theUsbDevice.calculatePeagVc();
 
+        // Save data to a file
+        if (theUsbDevice.datalist.Count > 0)
+        {
+            // e.Argument is the file name passed to RunWorkerAsync.
+            if (theUsbDevice.saveToFile((string)e.Argument) == false)
+            {
+              messageTextBox.BeginInvoke(new Action(() => messageTextBox.AppendText("Can't save data to file.\r\n")));
+            }
+        }
+
+
+        // Save the result, unless a failed packet has already set it to false
+        if (e.Result == null)
+        {
+          e.Result = true;
+        }
       }
-
-      // Calculate accel and velocity
-      theUsbDevice.calculatePeagVc();
-
-      // Save data to a file
-      if (theUsbDevice.datalist.Count > 0)
+      finally
       {
-          // e.Argument is the file name passed to RunWorkerAsync.
-          if (theUsbDevice.saveToFile((string)e.Argument) == false)
-          {
-            messageTextBox.AppendText("Can't save data to file.\r\n");
-          }
+        // The flag is also set here, not only in RunWorkerCompleted. Dispose spins on the UI
+        // thread, so the completed event cannot run while it waits, and this assignment is what
+        // ends that loop, even when the job above throws.
+        is_download_finished = true;
       }
-
-
-      // Save the result, unless a failed packet has already set it to false
-      if (e.Result == null)
-      {
-        e.Result = true;
-      }
-
-
-      // The flag is also set here, not only in RunWorkerCompleted. Dispose spins on the UI thread,
-      // so the completed event cannot run while it waits, and this assignment is what ends that
-      // loop.
-      is_download_finished = true;
     }
 
     // Download sample data from the sensor
@@ -475,8 +480,9 @@ namespace TaldaRia
       sfd.RestoreDirectory = true;
       sfd.CheckPathExists = true;
       // The button text selects start or stop. It must match the text set in the designer, in the
-      // completed handler and in the stop branch.
-      if (Download.Text == "Download Data")
+      // completed handler and in the stop branch. A worker that was stopped but has not finished
+      // yet cannot be started again, so a click then only asks it to stop once more.
+      if (Download.Text == "Download Data" && !downloadWorker.IsBusy)
       {
         if (sfd.ShowDialog() == DialogResult.OK)
         {
@@ -535,9 +541,9 @@ namespace TaldaRia
       if(MessageBoxEx.ShowCenterOnParent("This will erase the previous data. Do you want to continue?", "Start Recording", btn, this) == DialogResult.Yes)
       {
 
-        // The Hz value is looked up through the combo index. An empty selection (-1) throws
-        // IndexOutOfRangeException here.
-        if (theUsbDevice.startRecord(freqValues[FreqValue.SelectedIndex], (ushort)ThreshValue.Value))
+        // The Hz value is looked up through the combo index. An empty selection (-1), as when the
+        // sensor's max frequency is not listed, cannot be recorded at.
+        if (FreqValue.SelectedIndex >= 0 && theUsbDevice.startRecord(freqValues[FreqValue.SelectedIndex], (ushort)ThreshValue.Value))
         {
 
           messageTextBox.AppendText("Sensor was set to record mode.\r\n");
@@ -1257,7 +1263,7 @@ namespace TaldaRia
 
     private string filename;
     private string sensor_name;
-    private bool is_download_finished;
+    private volatile bool is_download_finished;
     private System.Windows.Forms.Timer batteryReadTimer;
 
     // For impact meter

@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -70,6 +72,50 @@ namespace TaldaRia.Tests
                 }, onWindow: dialog => ChooseFile(dialog, saved));
                 PumpUntil(() => Messages(main).Contains("Dowloading was stopped."));
                 Assert.Equal("Download Data", Get<Button>(main, "Download").Text);
+            }
+        }
+
+        [Fact]
+        public void UnplugDuringDownloadIsReportedAsAFailure()
+        {
+            File.AppendAllLines(SensorFile, Enumerable.Range(0, 100000).Select(tick => "sample=9 " + tick + " 2100 2048 2048"));
+            using (var main = new Main())
+            {
+                Answering(() => Call(main, "Download_Click"), onWindow: dialog => ChooseFile(dialog, saved));
+                File.Move(SensorFile, SensorFile + ".away");
+                try
+                {
+                    PumpUntil(() => Messages(main).Contains("download"));
+                }
+                finally
+                {
+                    File.Move(SensorFile + ".away", SensorFile);
+                }
+                Assert.Contains("Can't download data.", Messages(main));
+            }
+        }
+
+        [Fact]
+        public void AFailedSaveIsReportedFromTheWindowsThread()
+        {
+            string folder = saved + ".d";
+            Directory.CreateDirectory(folder);
+            File.AppendAllLines(SensorFile, Enumerable.Range(0, 100000).Select(tick => "sample=9 " + tick + " 2100 2048 2048"));
+            // As under Application.Run, so that the worker's events come back to the window's thread
+            System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            using (var main = new Main())
+            {
+                main.Show();
+                var writers = new HashSet<int>();
+                Get<TextBox>(main, "messageTextBox").TextChanged += (sender, e) => writers.Add(Thread.CurrentThread.ManagedThreadId);
+                Answering(() => Call(main, "Download_Click"), onWindow: dialog => ChooseFile(dialog, Path.Combine(folder, "run")));
+                // The folder goes away while the download runs, and the stopped download saves what it has
+                Directory.Delete(folder);
+                PumpUntil(() => Get<ToolStripProgressBar>(main, "downloadProgressBar").Value > 0);
+                Call(main, "Download_Click");
+                PumpUntil(() => Messages(main).Contains("Dowloading was stopped."));
+                Assert.Contains("Can't save data to file.", Messages(main));
+                Assert.Equal(new[] { Thread.CurrentThread.ManagedThreadId }, writers);
             }
         }
 

@@ -130,6 +130,18 @@ namespace TaldaRia.Tests
         }
 
         [Fact]
+        public void StartRecordingWithNoFrequencyListedSaysItCannot()
+        {
+            SensorHolds("max_frequency", "3000");
+            using (var main = new Main())
+            {
+                Assert.Empty(Get<ComboBox>(main, "FreqValue").Items);
+                Answering(() => Call(main, "StartSample_Click"), DialogResult.Yes);
+                Assert.Contains("Cannot set sensor to record mode.", Messages(main));
+            }
+        }
+
+        [Fact]
         public void SettingWindowSendsLightAndAutoSleepAndFlipsTheButtonText()
         {
             using (var main = new Main())

@@ -48,6 +48,7 @@ namespace TaldaRia.Tests
             var texts = Answering(() => Call(plot, "openToolStripMenuItem_Click"), onWindow: dialog => ChooseFile(dialog, data));
             Assert.Equal(new[] { "Can't read line 4" }, texts);
             Assert.Equal(3, plot.acceleration.Length);
+            Assert.Equal(new ushort[] { 1, 1, 2 }, plot.impactIndex);
         }
 
         [Fact]
