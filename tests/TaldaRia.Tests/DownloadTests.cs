@@ -25,6 +25,12 @@ namespace TaldaRia.Tests
             PumpUntil(() => Messages(main).Contains(expectedMessage));
         }
 
+        /// <summary>An impact long enough that its download can be stopped or cut short.</summary>
+        private void RecordALongImpact()
+        {
+            File.AppendAllLines(SensorFile, Enumerable.Range(0, 100000).Select(tick => "sample=9 " + tick + " 2100 2048 2048"));
+        }
+
         [Fact]
         public void DownloadConvertsRawCountsSavesPeakGAndVelocityChangeAndPlots()
         {
@@ -61,7 +67,7 @@ namespace TaldaRia.Tests
         [Fact]
         public void StopDownloadingCancelsTheWorker()
         {
-            File.AppendAllLines(SensorFile, Enumerable.Range(0, 100000).Select(tick => "sample=9 " + tick + " 2100 2048 2048"));
+            RecordALongImpact();
             using (var main = new Main())
             {
                 Answering(() =>
@@ -78,7 +84,7 @@ namespace TaldaRia.Tests
         [Fact]
         public void UnplugDuringDownloadIsReportedAsAFailure()
         {
-            File.AppendAllLines(SensorFile, Enumerable.Range(0, 100000).Select(tick => "sample=9 " + tick + " 2100 2048 2048"));
+            RecordALongImpact();
             using (var main = new Main())
             {
                 Answering(() => Call(main, "Download_Click"), onWindow: dialog => ChooseFile(dialog, saved));
@@ -100,7 +106,7 @@ namespace TaldaRia.Tests
         {
             string folder = saved + ".d";
             Directory.CreateDirectory(folder);
-            File.AppendAllLines(SensorFile, Enumerable.Range(0, 100000).Select(tick => "sample=9 " + tick + " 2100 2048 2048"));
+            RecordALongImpact();
             // As under Application.Run, so that the worker's events come back to the window's thread
             System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             using (var main = new Main())
