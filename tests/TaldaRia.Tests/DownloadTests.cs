@@ -108,7 +108,7 @@ namespace TaldaRia.Tests
             Directory.CreateDirectory(folder);
             RecordALongImpact();
             // As under Application.Run, so that the worker's events come back to the window's thread
-            System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             using (var main = new Main())
             {
                 main.Show();
