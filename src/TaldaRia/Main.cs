@@ -58,11 +58,8 @@ namespace TaldaRia
       if (theUsbDevice.isDeviceAttached)
       {
 
-        // Read sensor information
-        bool reading_info = theUsbDevice.readSensorInfo();
-
-        // Set label to the devices information
-        if (reading_info)
+        // Read sensor information and set label to the devices information
+        if (theUsbDevice.readSensorInfo())
         {
           FirmwareVersion.Text = theUsbDevice.info.firmware_version[0].ToString() + "." + theUsbDevice.info.firmware_version[1].ToString();
           HardwareVersion.Text = theUsbDevice.info.hardware_version[0].ToString() + "." + theUsbDevice.info.hardware_version[1].ToString();
@@ -235,7 +232,7 @@ namespace TaldaRia
       if (theUsbDevice.setFreq(frequency_number))
       {
         messageTextBox.AppendText("Sensor sampling frequency is set successfully.\r\nCurrent frequency is ");
-        messageTextBox.AppendText(FreqValue.Text.ToString());
+        messageTextBox.AppendText(FreqValue.Text);
         messageTextBox.AppendText(".\r\n");
       }
       else
@@ -248,9 +245,7 @@ namespace TaldaRia
     // Erase memory
     private void EraseMemory_Click(object sender, EventArgs e)
     {
-      MessageBoxButtons btn = MessageBoxButtons.YesNo;
-
-      if(System.Windows.Forms.MessageBox.Show("This will erase the previous data. Do you want to continue?", "Start Recording", btn) == DialogResult.Yes)
+      if(System.Windows.Forms.MessageBox.Show("This will erase the previous data. Do you want to continue?", "Start Recording", MessageBoxButtons.YesNo) == DialogResult.Yes)
       {
 
         if (theUsbDevice.eraseMemory())
@@ -536,9 +531,7 @@ namespace TaldaRia
     // Start record : set the sensor to record mode
     private void StartSample_Click(object sender, EventArgs e)
     {
-      MessageBoxButtons btn = MessageBoxButtons.YesNo;
-      
-      if(MessageBoxEx.ShowCenterOnParent("This will erase the previous data. Do you want to continue?", "Start Recording", btn, this) == DialogResult.Yes)
+      if(MessageBoxEx.ShowCenterOnParent("This will erase the previous data. Do you want to continue?", "Start Recording", MessageBoxButtons.YesNo, this) == DialogResult.Yes)
       {
 
         // The Hz value is looked up through the combo index. An empty selection (-1), as when the
