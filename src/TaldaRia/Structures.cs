@@ -29,9 +29,9 @@ namespace TaldaRia
             // Lists every public field with its current value as name=value, each followed by a
             // space. The order comes from GetFields, which need not match declaration order, and
             // null values format as empty text.
-            FieldInfo[] properties = this.GetType().GetFields();
+            FieldInfo[] fields = this.GetType().GetFields();
             var str = new StringBuilder();
-            foreach (var p in properties)
+            foreach (var p in fields)
             {
                 // Array fields such as firmware_version print their type name, not their bytes.
                 str.AppendFormat("{0}={1} ", p.Name, p.GetValue(this));
@@ -49,9 +49,9 @@ namespace TaldaRia
         public override string ToString()
         {
             // This uses the same reflective name=value dump as SensorInfo.
-            FieldInfo[] properties = this.GetType().GetFields();
+            FieldInfo[] fields = this.GetType().GetFields();
             var str = new StringBuilder();
-            foreach (var p in properties)
+            foreach (var p in fields)
             {
                 str.AppendFormat("{0}={1} ", p.Name, p.GetValue(this));
             }
@@ -70,9 +70,9 @@ namespace TaldaRia
         public override string ToString()
         {
             // impacttype prints as its enum member name.
-            FieldInfo[] properties = this.GetType().GetFields();
+            FieldInfo[] fields = this.GetType().GetFields();
             var str = new StringBuilder();
-            foreach (var p in properties)
+            foreach (var p in fields)
             {
                 str.AppendFormat("{0}={1} ", p.Name, p.GetValue(this));
             }
@@ -88,9 +88,9 @@ namespace TaldaRia
         public override string ToString()
         {
             // This uses the same dump, and doubles follow the current culture's number format.
-            FieldInfo[] properties = this.GetType().GetFields();
+            FieldInfo[] fields = this.GetType().GetFields();
             var str = new StringBuilder();
-            foreach (var p in properties)
+            foreach (var p in fields)
             {
                 str.AppendFormat("{0}={1} ", p.Name, p.GetValue(this));
             }
